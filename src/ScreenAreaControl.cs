@@ -165,8 +165,7 @@ namespace RalreRio
         {
             if (e.KeyCode == Keys.C && (e.Control))
             {
-                // Ctrl+C runs the save-to-Word item, not the copy item.
-                this.toolStripMenuItem1.PerformClick();
+                this.toolStripMenuItem3.PerformClick();
             }
             if (e.KeyCode == Keys.Escape)
             {
