@@ -38,14 +38,16 @@ namespace RalreRio
             NativeMethods.SelectObject(DCDC, DBDC);
             NativeMethods.SelectObject(SCDC, DefSBDC);
 
-            NativeMethods.DeleteObject(DCDC);
-            NativeMethods.DeleteObject(SCDC);
+            NativeMethods.DeleteDC(DCDC);
+            NativeMethods.DeleteDC(SCDC);
             NativeMethods.DeleteObject(SrcHBitMap);
 
             // The HDCs are released before returning. While an HDC is held, the Graphics object
             // cannot draw.
             SrcG.ReleaseHdc(SHDC);
             DestG.ReleaseHdc(DHDC);
+            SrcG.Dispose();
+            DestG.Dispose();
             return DestImage;
         }
 
@@ -90,15 +92,18 @@ namespace RalreRio
             NativeMethods.SelectObject(SCDC, DefSBDC);
             NativeMethods.SelectObject(SCDC2, DefSBDC2);
 
-            NativeMethods.DeleteObject(DCDC);
-            NativeMethods.DeleteObject(SCDC);
+            NativeMethods.DeleteDC(DCDC);
+            NativeMethods.DeleteDC(SCDC);
             NativeMethods.DeleteObject(SrcHBitMap);
-            NativeMethods.DeleteObject(SCDC2);
+            NativeMethods.DeleteDC(SCDC2);
             NativeMethods.DeleteObject(SrcHBitMap2);
 
             SrcG2.ReleaseHdc(SHDC2);
             SrcG.ReleaseHdc(SHDC);
             DestG.ReleaseHdc(DHDC);
+            SrcG2.Dispose();
+            SrcG.Dispose();
+            DestG.Dispose();
             return DestImage;
         }
 
@@ -116,12 +121,20 @@ namespace RalreRio
             IntPtr SHDC2 = SrcG2.GetHdc();
 
             IntPtr DCDC = NativeMethods.CreateCompatibleDC(SHDC);
-            NativeMethods.StretchBlt(DHDC, 0, 0, DestImage.Width, DestImage.Height, DCDC, 0, 0, cloneSrc.Width, oldImage.Height, NativeMethods.TernaryRasterOperations.SRCCOPY);  // 拉伸的话用这句  
-            NativeMethods.DeleteObject(DCDC);
+            IntPtr SrcHBitMap = cloneSrc.GetHbitmap();
+            IntPtr DefSBDC = NativeMethods.SelectObject(DCDC, SrcHBitMap);
+            NativeMethods.StretchBlt(DHDC, 0, 0, DestImage.Width, DestImage.Height, DCDC, 0, 0, cloneSrc.Width, oldImage.Height, op);  // 拉伸的话用这句  
+            NativeMethods.SelectObject(DCDC, DefSBDC);
+            NativeMethods.DeleteDC(DCDC);
+            NativeMethods.DeleteObject(SrcHBitMap);
 
             SrcG2.ReleaseHdc(SHDC2);
             SrcG.ReleaseHdc(SHDC);
             DestG.ReleaseHdc(DHDC);
+            SrcG2.Dispose();
+            SrcG.Dispose();
+            DestG.Dispose();
+            cloneSrc.Dispose();
             return DestImage;
         }
     }

@@ -46,8 +46,7 @@ namespace RalreRio
                 try
                 {
                     // The image reaches Word through the clipboard, so the user's clipboard
-                    // content is replaced. Any exception here, including a missing config.xml,
-                    // ends in the same message and leaves this window open.
+                    // content is replaced. Any exception here leaves this window open.
                     Microsoft.Office.Interop.Word._Document doc = WordTool.CreateWord();
                     System.Drawing.Image img = getImage();
                     Clipboard.SetImage(img);
@@ -58,9 +57,19 @@ namespace RalreRio
                     WordTool.CloseWord(doc);
                     Dispose(true);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    MessageBox.Show("抱歉您未安装Word，请选择复制操作保存截图！");
+                    // Without a document Word could not be started. A later error, such as a
+                    // missing config.xml or a bad save path, closes the document and is shown.
+                    if (WordTool.doc == null)
+                    {
+                        MessageBox.Show("抱歉您未安装Word，请选择复制操作保存截图！");
+                    }
+                    else
+                    {
+                        WordTool.CloseWord(WordTool.doc);
+                        MessageBox.Show(ex.Message);
+                    }
                 }
                 
             };
@@ -92,30 +101,30 @@ namespace RalreRio
                 top = Location.Y;
                 Rectangle r = Screen.GetWorkingArea(this);
                 // If the image fills or exceeds the working area in either direction, it is
-                // centred only along the direction that still fits and set to 0 on the other. If
-                // neither fits, the position is kept. Example: area 1920x1040, image 800x1100
-                // gives left 560, top 0.
+                // centred only along the direction that still fits and set to the area's edge on
+                // the other. If neither fits, the position is kept. Example: area 1920x1040 at the
+                // origin, image 800x1100 gives left 560, top 0.
                 if ((iw > r.Width || iw == r.Width) || (ih > r.Height || ih == r.Height))
                 {
                     if (iw < r.Width)
                     {
-                        top = 0;
-                        left = (r.Width - iw) / 2; //水平位置居中         
+                        top = r.Y;
+                        left = r.X + (r.Width - iw) / 2; //水平位置居中         
                     }
                     if (ih < r.Height)
                     {
-                        left = 0;
-                        top = (r.Height - ih) / 2; //垂直位置居中
+                        left = r.X;
+                        top = r.Y + (r.Height - ih) / 2; //垂直位置居中
                     }
                 }
                 else
                 {
                     // A smaller image is centred only when some edge lies outside the working
                     // area; otherwise it stays where it is.
-                    if ((this.Location.X + iw > r.Width) || (this.Location.X < 0) || ((this.Location.Y + ih > r.Height) || (this.Location.Y < 0)))
+                    if ((this.Location.X + iw > r.Right) || (this.Location.X < r.X) || ((this.Location.Y + ih > r.Bottom) || (this.Location.Y < r.Y)))
                     {
-                        left = (r.Width - iw) / 2; //水平位置居中
-                        top = (r.Height - ih) / 2; //垂直位置居中
+                        left = r.X + (r.Width - iw) / 2; //水平位置居中
+                        top = r.Y + (r.Height - ih) / 2; //垂直位置居中
                     }
                 }
                 this.Location = new Point(left, top);
@@ -207,8 +216,8 @@ namespace RalreRio
             pen.DashOffset = offset;
             // This draws straight to the screen between Paint events. Only the border is redrawn
             // and the background image is left alone.
-            CreateGraphics().DrawPath(mypen, GPath);//画白色
-            CreateGraphics().DrawPath(pen, GPath);//利用Graphics对象画出一个虚线边框
+            using (Graphics g = CreateGraphics()) g.DrawPath(mypen, GPath);//画白色
+            using (Graphics g = CreateGraphics()) g.DrawPath(pen, GPath);//利用Graphics对象画出一个虚线边框
             // At the 200 ms timer interval the border moves about 5 pixels per second.
             offset += -1;
         }

@@ -27,12 +27,12 @@ namespace RalreRio
         /// </summary>
         public static object SaveWordAs(_Document doc, string savePath)
         {
-            string filePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + "\\" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".doc";
+            string filePath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory) + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
             // A blank or whitespace-only savePath keeps the desktop path; a null savePath throws
             // here.
             if (savePath.Trim().Length > 0)
             {
-                filePath = savePath.Trim() + "\\" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".doc";
+                filePath = savePath.Trim() + "\\" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".doc";
             }
             object saveFilePath = filePath;
             // The path goes in boxed as an object because SaveAs takes every argument by ref;
@@ -53,7 +53,7 @@ namespace RalreRio
             // Relies on the shared wordapp set by CreateWord, so this must run after CreateWord
             // and only once per instance.
             wordapp.Quit(ref omissing, ref omissing, ref omissing);
-            doc = null;
+            WordTool.doc = null;
             wordapp = null;
             GC.Collect();//垃圾回收，强制回收
         }
