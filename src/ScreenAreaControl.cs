@@ -162,10 +162,9 @@ namespace RalreRio
                     // Capture must be released first. Otherwise the form keeps the mouse and the
                     // move loop started below cannot take over the drag.
                     ReleaseCapture();
-                    // 0xF012 is SC_MOVE (0xF010) combined with HTCAPTION (0x0002). It starts the
-                    // system move loop, so the borderless window can be dragged by its client
-                    // area.
-                    SendMessage(this.Handle, WM_SYSCOMMAND, 0xF012, 0);
+                    // SC_MOVE combined with HTCAPTION starts the system move loop, so the
+                    // borderless window can be dragged by its client area.
+                    SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
                 }                
             }
         }
