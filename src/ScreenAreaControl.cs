@@ -414,7 +414,7 @@ namespace RalreRio
                 // The stamp is the Windows user name, two spaces, then the current time in the
                 // current culture's format. It is right-aligned in an 18 px strip that is 200 px
                 // or the image's width, whichever is larger.
-                string Sign = System.Environment.UserName.ToString() + "  " + DateTime.Now.ToString();
+                string Sign = System.Environment.UserName + "  " + DateTime.Now.ToString();
                 Wlay = Math.Max(Wlay, newHeadImage.Width);
                 Bitmap BbtimMap = new Bitmap(Wlay, HFlay);
                 using (Graphics g = Graphics.FromImage(BbtimMap))
