@@ -416,8 +416,8 @@ namespace RalreRio
                 // or the image's width, whichever is larger.
                 string Sign = System.Environment.UserName + "  " + DateTime.Now.ToString();
                 Wlay = Math.Max(Wlay, newHeadImage.Width);
-                Bitmap BbtimMap = new Bitmap(Wlay, HFlay);
-                using (Graphics g = Graphics.FromImage(BbtimMap))
+                Bitmap SignBitmap = new Bitmap(Wlay, HFlay);
+                using (Graphics g = Graphics.FromImage(SignBitmap))
                 {
                     StringFormat format = new StringFormat();
                     format.Alignment = StringAlignment.Far/*靠右对齐*/;
@@ -425,11 +425,11 @@ namespace RalreRio
                     g.DrawString(Sign, new Font("Cambria", 10), Brushes.Black, new Rectangle(0, 0, Wlay, HFlay), format);
                     g.Flush();
                 }
-                Bitmap NewBITMAP = new Bitmap(Math.Max(newHeadImage.Width, BbtimMap.Width), newHeadImage.Height + BbtimMap.Height);//生成一个跟原图大小一样大小的图(加高加宽)
+                Bitmap NewBITMAP = new Bitmap(Math.Max(newHeadImage.Width, SignBitmap.Width), newHeadImage.Height + SignBitmap.Height);//生成一个跟原图大小一样大小的图(加高加宽)
                 using (Graphics g = Graphics.FromImage(NewBITMAP))
                 {
                     g.DrawImage(newHeadImage, 0, 0);
-                    g.DrawImage(BbtimMap, 0, newHeadImage.Height);
+                    g.DrawImage(SignBitmap, 0, newHeadImage.Height);
                     g.Flush();
                 }
                 return NewBITMAP;
